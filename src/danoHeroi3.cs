@@ -1,0 +1,94 @@
+using UnityEngine;
+using System.Collections;
+using System.Collections.Generic;
+
+/// <summary>
+/// Same as danoHeroi2 but for phase 3. Death loads "pontosFase3", and there is no key handling.
+/// </summary>
+[System.Serializable]
+public class danoHeroi3 : MonoBehaviour {
+
+	public int vida;
+	public bool morreu;
+	public bool vida1,vida2,vida3,vida4,vida5;
+
+	public GameObject telaDano;
+	public AudioClip danoSom;
+
+		
+		public void Start (){
+		
+		PlayerPrefs.SetInt("vida",5);
+		PlayerPrefs.SetInt("inimigoM",0);
+		PlayerPrefs.SetInt("chave",0);
+		//funcao vida para igualar o hud com heroi
+		vida=100;
+		
+		telaDano.transform.renderer.enabled=false;
+		
+	} 
+		
+		
+		//Função interna do Unity, executa os comandos quando houver uma colisão com o Player.
+		public void OnTriggerEnter( Collider other ){
+		//bloco de códigos de escolha entra espécie de inimigo		
+			if(other.tag=="bala"){
+				// The check runs before the decrement, so death happens on the hit after vida
+				// reaches 0. vida5 makes it fire only once.
+				if(vida<=0 && vida5==false)    
+				{	
+					PlayerPrefs.SetInt("vida",0);
+					vida5=true;
+					StartCoroutine(Dano());
+					//morreu
+					Application.LoadLevel("pontosFase3");
+				}
+				
+				// Open bands: values 90, 70, 50, 30 and 10 skip the check. Each flag limits its
+				// HUD step to one firing.
+				if(vida<90 && vida>70 && vida1==false)    
+				{
+					PlayerPrefs.SetInt("vida",4);
+					vida1=true;
+					StartCoroutine(Dano());
+				}
+				if(vida<70 && vida>50 && vida2==false)    
+				{
+					PlayerPrefs.SetInt("vida",3);
+					vida2=true;
+					StartCoroutine(Dano());
+				}
+				if(vida<50 && vida>30 && vida3==false)    
+				{
+					PlayerPrefs.SetInt("vida",2);
+					vida3=true;
+					StartCoroutine(Dano());
+				}
+				if(vida<30 && vida>10 && vida4==false)    
+				{
+					PlayerPrefs.SetInt("vida",1);
+					vida4=true;
+					StartCoroutine(Dano());
+				}
+				
+				//parte para descer a vida do personagem...
+				vida-=1;
+				print(vida);
+				
+			}//bala
+
+	}//TRigger
+	
+	
+	public IEnumerator Dano(){
+	
+	//som de dano
+	audio.PlayOneShot(danoSom);
+	telaDano.transform.renderer.enabled=true;
+	yield return new WaitForSeconds(.3f);
+	telaDano.transform.renderer.enabled=false;
+	yield return new WaitForSeconds(3);
+	
+	}
+
+}
