@@ -22,7 +22,7 @@ public class danoHeroi2 : MonoBehaviour {
 		// Resets the HUD life, dead-enemy and key values every time the scene starts, so nothing
 		// carries over from an earlier run.
 		PlayerPrefs.SetInt("vida",5);
-		PlayerPrefs.SetInt("inimigoM",0);
+		PlayerPrefs.SetInt("qtdInimigos",0);
 		PlayerPrefs.SetInt("chave",0);
 		//funcao vida para igualar o hud com heroi
 		vida=100;

@@ -19,7 +19,7 @@ public class danoHeroi3 : MonoBehaviour {
 		public void Start (){
 		
 		PlayerPrefs.SetInt("vida",5);
-		PlayerPrefs.SetInt("inimigoM",0);
+		PlayerPrefs.SetInt("qtdInimigos",0);
 		PlayerPrefs.SetInt("chave",0);
 		//funcao vida para igualar o hud com heroi
 		vida=100;

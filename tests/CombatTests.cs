@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 8 to 12: the gun, bullets, keys, cameras and the hero's damage.</summary>
+/// <summary>Jobs 8 to 13: the gun, bullets, keys, cameras, the hero's and the enemies' damage.</summary>
 public class CombatTests : Cena
 {
 	GunJS Gun()
@@ -324,5 +324,61 @@ public class CombatTests : Cena
 			Hit(hero.gameObject, 5);
 			Assert.Equal(5, hero.audio.played.Count);
 		}
+	}
+
+	[Fact]
+	public void The101stHitShowsTheEndScreenAndLoadsGameover()
+	{
+		danoHeroi hero = Hero<danoHeroi>(out GameObject screen);
+		hero.sceneLoader.AddComponent<sceneLoader>();
+		Hit(hero.gameObject, 12);
+		Assert.False(Shown(hero.l100));
+		Assert.True(Shown(hero.l80) && Shown(screen));
+		Hit(hero.gameObject, 89);
+		Engine.Run(1);
+		Assert.True(hero.accomplished.activeSelf);
+		Assert.False(hero.controles.activeSelf);
+		Hit(hero.gameObject, 1);
+		Engine.Run(1.9f);
+		Assert.Equal("", Application.loadedLevelName);
+		Engine.Run(0.2f);
+		Assert.Equal("gameover", Application.loadedLevelName);
+		Assert.Equal(5, hero.audio.played.Count);
+	}
+
+	[Fact]
+	public void EnemiesDieOnceAndMoveTheObjectives()
+	{
+		var objectives = GameObject.Find("Main Camera").AddComponent<controladorObjetivos>();
+		(objectives.objetivo, objectives.qtdInimigos) = (1, 2);
+		objectives.contadorInimigosTexto = Obj("contador").AddComponent<UnityEngine.UI.Text>();
+		PlayerPrefs.SetInt("qtdInimigos", 7);
+		GameObject corpse = Engine.Prefab(Obj("corpo"));
+		corpse.AddComponent<destroiInimigo>();
+		danoInimigo[] enemies = { Script<danoInimigo>("a"), Script<danoInimigo>("b"), Script<danoInimigo>("c") };
+		foreach (danoInimigo enemy in enemies) enemy.inimigoMorto = corpse;
+		Hero<danoHeroi2>(out _);
+		GameObject pistol = Obj("bala", "balaPlayer"), shotgun = Obj("shell", "bala_shotgun");
+
+		Engine.Trigger(enemies[0].gameObject, pistol);
+		Assert.Equal(0, PlayerPrefs.GetInt("qtdInimigos"));
+		Engine.Trigger(enemies[0].gameObject, pistol);
+		Engine.Trigger(enemies[0].gameObject, pistol);
+		Assert.Equal(1, PlayerPrefs.GetInt("qtdInimigos"));
+		Assert.Equal("1/2", objectives.contadorInimigosTexto.text);
+		Assert.Equal(1, PlayerPrefs.GetInt("objetivo"));
+
+		Engine.Trigger(enemies[1].gameObject, shotgun);
+		Assert.Equal("2/2", objectives.contadorInimigosTexto.text);
+		Assert.Equal(2, PlayerPrefs.GetInt("objetivo"));
+		Engine.Trigger(enemies[2].gameObject, shotgun);
+		Assert.Equal(3, PlayerPrefs.GetInt("qtdInimigos"));
+		Assert.Equal("2/2", objectives.contadorInimigosTexto.text);
+
+		Engine.Run(0.02f);
+		Assert.DoesNotContain(enemies, enemy => enemy);
+		Assert.Equal(3, Count("corpo(Clone)"));
+		Engine.Run(8);
+		Assert.Equal(0, Count("corpo(Clone)"));
 	}
 }

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 1 to 7, 15 and 16: the menus, the loaders and the small scene scripts.</summary>
+/// <summary>Jobs 1 to 7 and 14 to 16: the menus, the loaders and the small scene scripts.</summary>
 public class MenuTests : Cena
 {
 	[Fact]
@@ -106,6 +106,8 @@ public class MenuTests : Cena
 		loader.AddComponent<carregarMissao>();
 		var one = m1.AddComponent<missao1>();
 		(one.m2, one.carregar) = (m2, loader);
+		var two = m2.AddComponent<missao2>();
+		(two.m1, two.m3, two.carregar) = (m1, m3, loader);
 		var three = m3.AddComponent<missao3>();
 		(three.m2, three.m4, three.carregar) = (m2, m4, loader);
 		(three.play, three.m3b, three.m3o) = (Obj("jogarM", "jogarM", m3), Obj("m3b", "Untagged", m3), Obj("m3o", "Untagged", m3));
@@ -113,7 +115,8 @@ public class MenuTests : Cena
 		(four.m3, four.carregar) = (m3, loader);
 		(four.play, four.m4b, four.m4o) = (Obj("jogarM", "jogarM", m4), Obj("m4b", "Untagged", m4), Obj("m4o", "Untagged", m4));
 		Obj("jogarM", "jogarM", m1);
-		foreach (GameObject menu in new[] { m1, m3, m4 })
+		Obj("jogarM", "jogarM", m2);
+		foreach (GameObject menu in new[] { m1, m2, m3, m4 })
 		{
 			Obj("nextM", "nextM", menu);
 			Obj("voltar", "voltar", menu);
@@ -138,22 +141,18 @@ public class MenuTests : Cena
 	}
 
 	[Fact]
-	public void NextMAndVoltarSwapTheMenus()
+	public void BrowsingTheMenusAndChoosingMission2LoadsCenario2()
 	{
+		PlayerPrefs.SetInt("refem", 5);
 		MissionMenus();
 		Spawn(m1);
-		Click(GameObject.Find("nextM"));
-		Assert.NotNull(GameObject.Find("m2(Clone)"));
-		Assert.Null(GameObject.Find("m1(Clone)"));
-
-		Spawn(m3);
-		Click(GameObject.Find("nextM"));
-		Assert.Null(GameObject.Find("m3(Clone)"));
-		Click(GameObject.Find("voltar"));
-		Assert.Null(GameObject.Find("m4(Clone)"));
-		Click(GameObject.Find("voltar"));
-		Assert.Null(GameObject.Find("m3(Clone)"));
-		Assert.Equal(2, Count("m2(Clone)"));
+		foreach (string button in new[] { "nextM", "nextM", "nextM", "voltar", "voltar", "voltar", "nextM" })
+			Click(GameObject.Find(button));
+		Assert.Equal(1, Count("m2(Clone)"));
+		Assert.Equal(0, Count("m1(Clone)") + Count("m3(Clone)") + Count("m4(Clone)"));
+		Click(GameObject.Find("jogarM"));
+		Assert.Equal(2, PlayerPrefs.GetInt("missao"));
+		Assert.Equal("cenario2", Application.loadedLevelName);
 	}
 
 	[Theory]
@@ -257,6 +256,22 @@ public class MenuTests : Cena
 		menu = StageMenu();
 		Click(menu.start2, 0.02f);
 		Assert.Equal("cenario2", Application.loadedLevelName);
+	}
+
+	[Fact]
+	public void MenuGoesBackToMenuFasesTwoSecondsLater()
+	{
+		var end = Fill(Script<fimGame>("fim"));
+		end.gameObject.AddComponent<AudioSource>();
+		end.sceneLoader.AddComponent<sceneLoader>();
+		end.loading.SetActive(false);
+		end.menu();
+		Assert.True(end.loading.activeSelf);
+		Assert.Equal(end.audioTiro, end.audio.played[0]);
+		Engine.Run(1.9f);
+		Assert.Equal("", Application.loadedLevelName);
+		Engine.Run(0.2f);
+		Assert.Equal("MenuFases", Application.loadedLevelName);
 	}
 
 	[Fact]
