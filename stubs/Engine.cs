@@ -118,7 +118,6 @@ namespace UnityEngine
 				}
 			}
 			destroying.Clear();
-			routines.RemoveAll(r => !r.owner);
 		}
 
 		static void Each(string method)
