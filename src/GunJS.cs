@@ -108,7 +108,7 @@ public class GunJS : MonoBehaviour {
 		if ((Time.time - lastShotTime) >= shotInterval) {
 			lastShotTime = Time.time;
 	        if (unlimitedAmmo || bulletCount > 0) {
-				if (!unlimitedAmmo) bulletCount--;
+				if (!unlimitedAmmo && podeAtirar == shotAllowed) bulletCount--;
 				contadorBalaTexto.text = bulletCount.ToString() + "/20";
 				if (projectileOrigin != null && podeAtirar == shotAllowed) {
 					if (PlayerPrefs.GetString("arma") == "pistola") {

@@ -34,9 +34,9 @@ public class bala2 : MonoBehaviour
 		
 		if(other.tag == "cabeca") {
 			GameObject cabecaSangue = (GameObject) Instantiate(sangue, posicaoColider.transform.position, posicaoColider.transform.rotation);
-			Destroy(gameObject);
 			yield return new WaitForSeconds(0.5f);
 			Destroy(cabecaSangue);
+			Destroy(gameObject);
 		}
 	}
 	

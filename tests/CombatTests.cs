@@ -70,7 +70,7 @@ public class CombatTests : Cena
 		gun.SetTriggerState(true);
 		gun.SetTriggerState(false);
 		Assert.Equal(0, Count("bullet(Clone)"));
-		Assert.Equal(59, gun.bulletCount);
+		Assert.Equal(60, gun.bulletCount);
 		Engine.Run(1);
 		gun.SetTriggerState(true);
 		Assert.Equal(1, Count("bullet(Clone)"));
@@ -134,7 +134,7 @@ public class CombatTests : Cena
 	}
 
 	[Fact]
-	public void Bala2IsFasterAndGoesAtOnceOnHeads()
+	public void Bala2IsFasterAndGoesWithItsBloodOnHeads()
 	{
 		GameObject bullet = Bullet(out bala2 b);
 		Prefabs(b.sangue);
@@ -142,8 +142,10 @@ public class CombatTests : Cena
 		Assert.Equal(70, bullet.transform.position.z, 1);
 		Engine.Trigger(bullet, Obj("head", "cabeca"));
 		Engine.Run(0.02f);
-		Assert.False(bullet);
 		Assert.Equal(1, Count("sangue(Clone)"));
+		Engine.Run(0.5f);
+		Assert.False(bullet);
+		Assert.Equal(0, Count("sangue(Clone)"));
 	}
 
 	[Fact]
