@@ -102,20 +102,19 @@ public class GunJS : MonoBehaviour {
 	}
 	
 	public virtual void FireBullet() {
-		var shotAllowed = true;
 		// lastShotTime advances even when the gun is empty, so the empty sound also repeats at
 		// most once per shotInterval.
 		if ((Time.time - lastShotTime) >= shotInterval) {
 			lastShotTime = Time.time;
 	        if (unlimitedAmmo || bulletCount > 0) {
-				if (!unlimitedAmmo && podeAtirar == shotAllowed) bulletCount--;
+				if (!unlimitedAmmo && podeAtirar) bulletCount--;
 				contadorBalaTexto.text = bulletCount.ToString() + "/20";
-				if (projectileOrigin != null && podeAtirar == shotAllowed) {
+				if (projectileOrigin != null && podeAtirar) {
 					if (PlayerPrefs.GetString("arma") == "pistola") {
 						maoArma.animation.Stop("atirar");
 						maoArma.animation.Play("atirar");
 						muzzle();
-						GameObject bullet = (GameObject)Instantiate(bulletPref, posicaoBala.transform.position, posicaoBala.transform.rotation);
+						Instantiate(bulletPref, posicaoBala.transform.position, posicaoBala.transform.rotation);
 					}
 					if (PlayerPrefs.GetString("arma") == "shootgun") {
 						// The new interval persists and applies from the next shot: 0.35 s here,
@@ -124,14 +123,14 @@ public class GunJS : MonoBehaviour {
 						maoShootgun.animation.Stop("atirarShootgun");
 						maoShootgun.animation.Play("atirarShootgun");
 						muzzleShootgun();
-						GameObject shootgunbullet = (GameObject)Instantiate(shootgunBullet, posicaoBala.transform.position, posicaoBala.transform.rotation);
+						Instantiate(shootgunBullet, posicaoBala.transform.position, posicaoBala.transform.rotation);
 					}
 					if (PlayerPrefs.GetString("arma") == "mp5") {
 						shotInterval = 0.1f;
 						maoMP5.animation.Stop("atirarMP5");
 						maoMP5.animation.Play("atirarMP5");
 						muzzleMP5();
-						GameObject bulletM = (GameObject)Instantiate(bulletPref, posicaoBala.transform.position, posicaoBala.transform.rotation);
+						Instantiate(bulletPref, posicaoBala.transform.position, posicaoBala.transform.rotation);
 					}
 					if (audio != null && shotSound != null && PlayerPrefs.GetString("arma") == "pistola") {
 						audio.loop = false;

@@ -27,7 +27,7 @@ public class bala : MonoBehaviour
 	public virtual void OnCollisionEnter ( Collision other  )
 	{
 		if(other.transform.tag == "parede") {
-			GameObject tiroParede = (GameObject) Instantiate(buracoParede, posicaoColider.transform.position, posicaoColider.transform.rotation);
+			Instantiate(buracoParede, posicaoColider.transform.position, posicaoColider.transform.rotation);
 			Instantiate(bulletImpact, posicaoColider.transform.position, posicaoColider.transform.rotation);
 			Destroy(gameObject);
 		}
@@ -48,7 +48,7 @@ public class bala : MonoBehaviour
 		}
 		
 		if(other.tag == "cabeca") {
-			GameObject cabecaSangue = (GameObject) Instantiate(sangue, posicaoColider.transform.position, posicaoColider.transform.rotation);
+			Instantiate(sangue, posicaoColider.transform.position, posicaoColider.transform.rotation);
 			// After a head hit the bullet stays one second before it is destroyed.
 			yield return new WaitForSeconds(1);
 			Destroy(gameObject);

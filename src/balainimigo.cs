@@ -47,7 +47,7 @@ public class balainimigo : MonoBehaviour
 		}
 		
 		if(other.tag == "cabeca") {
-			GameObject cabecaSangue = (GameObject) Instantiate(sangue, posicaoColider.transform.position, posicaoColider.transform.rotation);
+			Instantiate(sangue, posicaoColider.transform.position, posicaoColider.transform.rotation);
 			yield return new WaitForSeconds(1);
 			Destroy(gameObject);
 		}

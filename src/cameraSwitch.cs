@@ -41,10 +41,10 @@ public class cameraSwitch : MonoBehaviour
 			cameraIntro.camera.active = true;
 			cameraMain.camera.active = false;
 			cameraIntro.animation.Play("gameOver1");
-			audio.Play(               );
+			audio.Play();
 			save.transform.renderer.enabled = false;
 			gameOver.transform.renderer.enabled = true;
-			StartCoroutine(this.fimGame(              ));
+			StartCoroutine(fimGame());
 		}
 	}
 	

@@ -92,7 +92,7 @@ public class danoInimigo : MonoBehaviour {
 		
 	}
 		
-		var t= Instantiate (inimigoMorto,transform.position, transform.rotation);
+		Instantiate (inimigoMorto,transform.position, transform.rotation);
 		Destroy(gameObject);
 	
 	}

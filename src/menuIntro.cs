@@ -15,7 +15,7 @@ public class menuIntro : MonoBehaviour {
 	//
 	public GameObject portaAk;
 	
-	public AsyncOperation @async;
+	public AsyncOperation async;
 	
 	public AnimationClip animacao1;
 	//finaliza personagem

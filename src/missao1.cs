@@ -32,7 +32,7 @@ if (Input.GetMouseButtonDown(0)){
    		
     	//validar missao 1 acw
 		PlayerPrefs.SetInt("missao",1);
-		var objCarregar= Instantiate (carregar,transform.position, transform.rotation);
+		Instantiate (carregar,transform.position, transform.rotation);
    		Destroy(gameObject);
    		
      }//jogar
@@ -41,7 +41,7 @@ if (Input.GetMouseButtonDown(0)){
      // Going to the next mission swaps this menu for the mission 2 menu.
      if(hit.transform.tag=="nextM"){
    		
-		var m2temp= Instantiate (m2,transform.position, transform.rotation);
+		Instantiate (m2,transform.position, transform.rotation);
    		Destroy(gameObject);
    		
      }//jogar

@@ -30,7 +30,7 @@ if (Input.GetMouseButtonDown(0)){
    		
 		//validar missao 2
 		PlayerPrefs.SetInt("missao",2);
-		var objCarregar= Instantiate (carregar,transform.position, transform.rotation);
+		Instantiate (carregar,transform.position, transform.rotation);
    		Destroy(gameObject);
    		
      }//jogar
@@ -38,7 +38,7 @@ if (Input.GetMouseButtonDown(0)){
      // Goes on to the mission 3 menu.
      if(hit.transform.tag=="nextM"){
    		
-		var m3temp= Instantiate (m3,transform.position, transform.rotation);
+		Instantiate (m3,transform.position, transform.rotation);
    		Destroy(gameObject);
    		
      }//jogar
@@ -46,7 +46,7 @@ if (Input.GetMouseButtonDown(0)){
      // Goes back to the mission 1 menu.
      if(hit.transform.tag=="voltar"){
    		
-		var m1temp= Instantiate (m1,transform.position, transform.rotation);
+		Instantiate (m1,transform.position, transform.rotation);
    		Destroy(gameObject);
    		
      }//jogar

@@ -51,14 +51,14 @@ if (Input.GetMouseButtonDown(0)){
    		
 		//validar missao3
 		PlayerPrefs.SetInt("missao",3);
-		var objCarregar= Instantiate (carregar,transform.position, transform.rotation);
+		Instantiate (carregar,transform.position, transform.rotation);
    		Destroy(gameObject);
    		
      }//jogar
      
      if(hit.transform.tag=="nextM"){
    		
-		var m4temp= Instantiate (m4,transform.position, transform.rotation);
+		Instantiate (m4,transform.position, transform.rotation);
    		Destroy(gameObject);
    		
      }//jogar
@@ -66,7 +66,7 @@ if (Input.GetMouseButtonDown(0)){
      // Goes back to the mission 2 menu.
      if(hit.transform.tag=="voltar"){
    		
-		var m2temp= Instantiate (m2,transform.position, transform.rotation);
+		Instantiate (m2,transform.position, transform.rotation);
    		Destroy(gameObject);
    		
      }//jogar

@@ -49,7 +49,7 @@ if (Input.GetMouseButtonDown(0)){
      if(hit.transform.tag=="jogarM"){
    		
 		PlayerPrefs.SetInt("missao",4);
-		var objCarregar= Instantiate (carregar,transform.position, transform.rotation);
+		Instantiate (carregar,transform.position, transform.rotation);
    		Destroy(gameObject);
    		
      }//jogar
@@ -58,7 +58,7 @@ if (Input.GetMouseButtonDown(0)){
      // Goes back to the mission 3 menu.
      if(hit.transform.tag=="voltar"){
    		
-		var m3temp= Instantiate (m3,transform.position, transform.rotation);
+		Instantiate (m3,transform.position, transform.rotation);
    		Destroy(gameObject);
    		
      }//jogar
