@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 8 to 13: the gun, bullets, keys, cameras, the hero's and the enemies' damage.</summary>
+/// <summary>The gun, bullets, keys, cameras, the hero's and the enemies' damage.</summary>
 public class CombatTests : Cena
 {
 	GunJS Gun()

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 1 to 7 and 14 to 16: the menus, the loaders and the small scene scripts.</summary>
+/// <summary>The menus, the loaders and the small scene scripts.</summary>
 public class MenuTests : Cena
 {
 	[Fact]
